@@ -12,6 +12,10 @@ namespace WhatWord.Utils
         public const int OPEN_LETTER_PRICE = 20;
         public const int DELET_LETTERS_PRICE = 50;
         /// <summary>
+        /// Coins added when a word is answered for the first time.
+        /// </summary>
+        public const int WORD_REWARD = 10;
+        /// <summary>
         /// Filler letters come from the localized alphabet, so they follow the resource culture.
         /// </summary>
         public static string ALPHABET = AppResources.Alphabet;
