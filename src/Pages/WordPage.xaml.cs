@@ -21,8 +21,8 @@ namespace WhatWord.Pages
     public partial class WordPage : PhoneApplicationPage
     {
         /// <summary>
-        /// Letter tile numbers (1-14) hidden by the open-letter hint; RefreshLettersState leaves
-        /// these tiles hidden.
+        /// Letter tile numbers (1-14) hidden by the open-letter and delete-letters hints;
+        /// RefreshLettersState leaves these tiles hidden.
         /// </summary>
         private List<int> _closedBorders = new List<int>();
         private Word _currentWord;
@@ -210,10 +210,11 @@ namespace WhatWord.Pages
             _openWordLetters[_openLetterCount] = _currentWord.Answer[_openLetterCount];
             _openLetterCount++;
 
-            // When the hints fill the whole word the next-level view opens, but no progress is
-            // saved here.
+            // When the hints fill the whole word it is saved as answered and the next-level view
+            // opens.
             if (_openLetterCount == _currentWord.Answer.Length)
             {
+                Progress.UpdateWordProgress(new WordProgress { WordId = _currentWord.Id, IsAnswered = true });
                 ShowNextLvl();
             }
 
@@ -221,9 +222,9 @@ namespace WhatWord.Pages
             {
                 var bt1 = FindName("b" + i) as Button;
                 var letter = (char)bt1.Content;
-                // Hides only the first tile that holds the revealed letter, since the answer may
-                // repeat a letter.
-                if (letter.Equals(_currentWord.Answer[_openLetterCount-1]))
+                // Hides only the first tile still shown that holds the revealed letter, since the
+                // answer may repeat a letter.
+                if (!_closedBorders.Contains(i) && letter.Equals(_currentWord.Answer[_openLetterCount-1]))
                 {
                     _closedBorders.Add(i);
                     bt1.Opacity = 0;
@@ -243,6 +244,7 @@ namespace WhatWord.Pages
                 // stay.
                 if (!_currentWord.Answer.Contains(letter))
                 {
+                    _closedBorders.Add(i);
                     bt1.Opacity = 0;
                     bt1.IsEnabled = false;
                 }
@@ -277,7 +279,8 @@ namespace WhatWord.Pages
                 }
                 else
                 {
-                    bt.IsEnabled = true;
+                    // Hint-filled slots stay disabled, so their letter can't be taken out.
+                    bt.IsEnabled = !_openLetters.Contains(i);
                 }
             }
         }
