@@ -399,9 +399,11 @@ namespace WhatWord.Pages
                 picture1AnimationClose.Stop();
                 Storyboard.SetTarget(picture1AnimationClose, pict);
                 picture1AnimationClose.Begin();
-                // This adds another Completed handler on every close, and each one resets ZIndex
-                // on its own picture.
-                picture1AnimationClose.Completed += (o, args) => pict.SetValue(Canvas.ZIndexProperty, 0);
+                // Each close adds a Completed handler that resets ZIndex on its own picture and then
+                // removes itself, so it doesn't reset that picture on a later close.
+                EventHandler closed = null;
+                closed = (o, args) => { pict.SetValue(Canvas.ZIndexProperty, 0); picture1AnimationClose.Completed -= closed; };
+                picture1AnimationClose.Completed += closed;
             }
         }
     }
