@@ -56,7 +56,7 @@ namespace WhatWord.Pages
 
         public void InitMoney(int money)
         {
-            // UpdateTotalMoney takes a signed change, and the hints pass -20 or -50.
+            // UpdateTotalMoney takes a signed change, and the hints pass their negative price.
             _money = Progress.UpdateTotalMoney(money);
             TxtCoins.Text = "$" + _money;
         }
@@ -64,14 +64,13 @@ namespace WhatWord.Pages
         public void InitHelpers()
         {
             var money = Progress.GetTotalMoney();
-            // These thresholds match OPEN_LETTER_PRICE and DELET_LETTERS_PRICE; the click handlers
-            // spend only when opacity is exactly 1.
-            if (money < 20)
+            // The click handlers spend only when opacity is exactly 1.
+            if (money < GameSettings.OPEN_LETTER_PRICE)
             {
                 btnOpenLetter.Opacity = .5;
                 btnDeleteLetter.Opacity = .5;
             }
-            else if (money < 50)
+            else if (money < GameSettings.DELET_LETTERS_PRICE)
             {
                 btnOpenLetter.Opacity = 1;
                 btnDeleteLetter.Opacity = .5;
@@ -159,8 +158,8 @@ namespace WhatWord.Pages
             {
                 _letters = WordHelper.GetLetters(_currentWord.Answer);
 
-                // Assumes GetLetters returns exactly 14 letters, one per tile b1-b14.
-                for (int i = 1; i <= 14; i++)
+                // Assumes GetLetters returns exactly LETTERS_COUNT letters, one per tile b1-b14.
+                for (int i = 1; i <= GameSettings.LETTERS_COUNT; i++)
                 {
                     var bt = FindName("b" + i) as Button;
                     bt.Content = _letters[i - 1];
@@ -187,7 +186,7 @@ namespace WhatWord.Pages
                 }
             }
 
-            for (int i = 1; i <= 14; i++)
+            for (int i = 1; i <= GameSettings.LETTERS_COUNT; i++)
             {
                 if (!_closedBorders.Contains(i))
                 {
@@ -218,7 +217,7 @@ namespace WhatWord.Pages
                 ShowNextLvl();
             }
 
-            for (int i = 1; i <= 14; i++)
+            for (int i = 1; i <= GameSettings.LETTERS_COUNT; i++)
             {
                 var bt1 = FindName("b" + i) as Button;
                 var letter = (char)bt1.Content;
@@ -236,7 +235,7 @@ namespace WhatWord.Pages
 
         public void DeleteLetters()
         {
-            for (int i = 1; i <= 14; i++)
+            for (int i = 1; i <= GameSettings.LETTERS_COUNT; i++)
             {
                 var bt1 = FindName("b" + i) as Button;
                 var letter = (char)bt1.Content;
@@ -358,7 +357,7 @@ namespace WhatWord.Pages
             {
                 // The row has to be reset before OpenLetter writes into the next slot.
                 RefreshLettersState();
-                InitMoney(-20);
+                InitMoney(-GameSettings.OPEN_LETTER_PRICE);
                 InitHelpers();
                 OpenLetter();
 
@@ -370,7 +369,7 @@ namespace WhatWord.Pages
             if (btnDeleteLetter.Opacity == 1)
             {
                 DeleteLetters();
-                InitMoney(-50);
+                InitMoney(-GameSettings.DELET_LETTERS_PRICE);
                 InitHelpers();
 
             }
