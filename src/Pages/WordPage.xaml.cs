@@ -86,7 +86,7 @@ namespace WhatWord.Pages
         {
             _currentWord = word;
             // Shows the level within its group of ten, so level 20 shows as 10 and level 13 as 3.
-            TxtLevel.Text = string.Format("{1} {0}", word.Lvl % 10 == 0 ? 10 : word.Lvl % 10, AppResources.Level); ;
+            TxtLevel.Text = string.Format("{1} {0}", word.Lvl % 10 == 0 ? 10 : word.Lvl % 10, AppResources.Level);
             InitPictures();
             InitLetters();
             InitHelpers();
@@ -341,11 +341,10 @@ namespace WhatWord.Pages
             // again.
             if (letterId != null)
             {
-                var buttId = letterId.ToString();
                 var bt = FindName("w" + id) as Button;
                 bt.Tag = null;
                 bt.Content = "";
-                var bt1 = FindName("b" + buttId) as Button;
+                var bt1 = FindName("b" + letterId) as Button;
                 bt1.Opacity = 1;
                 bt1.IsEnabled = true;
             }
@@ -379,8 +378,8 @@ namespace WhatWord.Pages
         {
             // Ignores taps while either zoom animation runs, because both storyboards are shared
             // by all four pictures.
-            if (picture1AnimationOpen.GetCurrentState() == System.Windows.Media.Animation.ClockState.Active ||
-                picture1AnimationClose.GetCurrentState() == System.Windows.Media.Animation.ClockState.Active)
+            if (picture1AnimationOpen.GetCurrentState() == ClockState.Active ||
+                picture1AnimationClose.GetCurrentState() == ClockState.Active)
                 return;
 
             var pict = sender as Border;

@@ -29,9 +29,7 @@ namespace WhatWord.Utils
         {            
             XDocument doc = XDocument.Parse(data);
             var serializer = new XmlSerializer(typeof(T));            
-            var obj = serializer.Deserialize(doc.CreateReader());
-
-            return obj;
+            return serializer.Deserialize(doc.CreateReader());
         }
     }
 }
