@@ -12,8 +12,8 @@ using static WhatWord.Tests.Phone;
 
 namespace WhatWord.Tests
 {
-    /// <summary>The game's jobs, played from its first page through the phone stand-in.</summary>
-    public class JobTests
+    /// <summary>The game, played from its first page through the phone stand-in.</summary>
+    public class GameTests
     {
         [Fact]
         public void ChoosingAnAlbumAndALevelShowsTheLevelsWord()
