@@ -24,7 +24,7 @@ namespace WhatWord.Pages
         /// Letter tile numbers (1-14) hidden by the open-letter and delete-letters hints;
         /// RefreshLettersState leaves these tiles hidden.
         /// </summary>
-        private List<int> _closedBorders = new List<int>();
+        private List<int> _closedTiles = new List<int>();
         private Word _currentWord;
         /// <summary>
         /// One-based slot in the word row, or -1 once every slot is filled.
@@ -148,7 +148,7 @@ namespace WhatWord.Pages
         public void InitLetters()
         {
             _openLetters = new List<int>();
-            _closedBorders = new List<int>();
+            _closedTiles = new List<int>();
             // Sized to the answer, so every index used on it must stay below Answer.Length.
             _openWordLetters = new char[_currentWord.Answer.Length];
             _openLetterCount = 0;
@@ -188,7 +188,7 @@ namespace WhatWord.Pages
 
             for (int i = 1; i <= GameSettings.LETTERS_COUNT; i++)
             {
-                if (!_closedBorders.Contains(i))
+                if (!_closedTiles.Contains(i))
                 {
                     var bt = FindName("b" + i) as Button;
                     bt.Content = _letters[i - 1];
@@ -223,9 +223,9 @@ namespace WhatWord.Pages
                 var letter = (char)bt1.Content;
                 // Hides only the first tile still shown that holds the revealed letter, since the
                 // answer may repeat a letter.
-                if (!_closedBorders.Contains(i) && letter.Equals(_currentWord.Answer[_openLetterCount-1]))
+                if (!_closedTiles.Contains(i) && letter.Equals(_currentWord.Answer[_openLetterCount-1]))
                 {
-                    _closedBorders.Add(i);
+                    _closedTiles.Add(i);
                     bt1.Opacity = 0;
                     bt1.IsEnabled = false;
                     return;
@@ -243,7 +243,7 @@ namespace WhatWord.Pages
                 // stay.
                 if (!_currentWord.Answer.Contains(letter))
                 {
-                    _closedBorders.Add(i);
+                    _closedTiles.Add(i);
                     bt1.Opacity = 0;
                     bt1.IsEnabled = false;
                 }

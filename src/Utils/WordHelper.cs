@@ -13,10 +13,10 @@ namespace WhatWord.Utils
             int count = listResult.Count;
 
             Random rand = new Random();
-            int al = GameSettings.ALPHABET.Length;
+            int alphabetLength = GameSettings.ALPHABET.Length;
             for (int i = 0; i < GameSettings.LETTERS_COUNT - count; i++)
             {
-                listResult.Add(GameSettings.ALPHABET[rand.Next(al)]);
+                listResult.Add(GameSettings.ALPHABET[rand.Next(alphabetLength)]);
             }
 
             // Sorting by fresh GUIDs shuffles the answer letters together with the filler letters.
